@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+using Boo.Lang;
+
+[Serializable]
+public class Skor : MonoBehaviour
+{
+	/// <summary>
+	/// Static so that other scripts can add points. Start resets it each run.
+	/// </summary>
+	[NonSerialized]
+	public static int skor;
+
+	public GUIText skor2;
+
+	private float currentFrictionValue1;
+
+	public Skor()
+	{
+	}
+
+	static Skor()
+	{
+	}
+
+	public virtual void Start()
+	{
+		Time.timeScale = 1f;
+		skor = 0;
+	}
+
+	public virtual void Update()
+	{
+		WheelHit outHit = default(WheelHit);
+		((WheelCollider)transform.GetComponent(typeof(WheelCollider))).GetGroundHit(out outHit);
+		currentFrictionValue1 = Mathf.Abs(outHit.sidewaysSlip);
+		// Only a sideways slip above 3 scores. The cast truncates, so a slip of 7.4 adds 7 × 0.13
+		// = 0.91, which is lost. The slip must round to 8 or more to gain 1 per frame.
+		if (!(currentFrictionValue1 <= 3f))
+		{
+			// The score does not grow while the game is paused, but it is still saved.
+			if (Time.timeScale != 0f)
+			{
+				skor = (int)((float)skor + Mathf.Round(currentFrictionValue1) * 0.13f);
+			}
+			PlayerPrefs.SetInt("skor", skor);
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		skor2.text = skor.ToString() + "$";
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,74 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+using Boo.Lang;
+
+/// <summary>
+/// On hitting an object named "Engel", this stops the barrier animations, disables Level_unlocker,
+/// shows the fail UI and zeroes engine torque.
+/// </summary>
+[Serializable]
+public class carpma1 : MonoBehaviour
+{
+	public GUIText failed;
+
+	public GUITexture menu;
+
+	public GUITexture restart;
+
+	public GUITexture karartma;
+
+	public GameObject altlik;
+
+	public AudioSource crash;
+
+	public GameObject crashgui;
+
+	private Level_unlocker Level_unlocker;
+
+	private CarControl2 torque;
+
+	public carpma1()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// Needs objects named "Finish_collider" and "GTR" in the scene.
+		Level_unlocker = (Level_unlocker)GameObject.Find("Finish_collider").GetComponent("Level_unlocker");
+		torque = (CarControl2)GameObject.Find("GTR").GetComponent("CarControl2");
+	}
+
+	public virtual void OnCollisionEnter(Collision col)
+	{
+		// Unity sends collision messages to disabled scripts too, so this check is what makes
+		// disabling the script stop crash handling.
+		if (!enabled)
+		{
+			return;
+		}
+		// Matched by exact object name, not by tag.
+		if (col.gameObject.name == "Engel")
+		{
+			GameObject[] array = GameObject.FindGameObjectsWithTag("barierr");
+			for (int i = 0; i < array.Length; i++)
+			{
+				((Animator)array[i].GetComponent(typeof(Animator))).enabled = false;
+			}
+			Level_unlocker.enabled = false;
+			crash.Play();
+			failed.active = true;
+			menu.active = true;
+			restart.active = true;
+			altlik.active = true;
+			crashgui.active = true;
+			torque.EngineTorque = 0;
+			karartma.active = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

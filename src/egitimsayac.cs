@@ -1,0 +1,61 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+using Boo.Lang;
+
+[Serializable]
+public class egitimsayac : MonoBehaviour
+{
+	private float startTime;
+
+	public GameObject timesup;
+
+	public string textTime;
+
+	public float sure;
+
+	public egitimsayac()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		timesup.gameObject.active = false;
+	}
+
+	public virtual void Start()
+	{
+		startTime = Time.time;
+	}
+
+	public virtual void Wait()
+	{
+		timesup.gameObject.active = true;
+	}
+
+	public virtual void OnGUI()
+	{
+		// After time runs out, Wait runs on every OnGUI call. It only activates timesup.
+		if (!(sure + startTime - Time.time >= 0f))
+		{
+			Wait();
+		}
+		float num = 0f;
+		// Remaining time is clamped at 0, so the display never goes negative. Example: 125.7 s
+		// shows "02:05".
+		if (!(sure + startTime - Time.time <= 0f))
+		{
+			num = sure + startTime - Time.time;
+		}
+		int num2 = (int)(num / 60f);
+		int num3 = (int)(num % 60f);
+		// Needs a UI.Text on the same object.
+		textTime = string.Format("{0:00}:{1:00}", num2, num3);
+		((UnityEngine.UI.Text)GetComponent(typeof(UnityEngine.UI.Text))).text = textTime;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

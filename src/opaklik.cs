@@ -1,0 +1,44 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+using Boo.Lang;
+
+[Serializable]
+public class opaklik : MonoBehaviour
+{
+	public GUITexture pedal;
+
+	public opaklik()
+	{
+	}
+
+	/// <summary>
+	/// The pedal dims to alpha 0.255 while a finger rests on it and returns to 0.64 when a finger
+	/// lifts over it. Moving touches, or touches ending elsewhere, leave it unchanged.
+	/// </summary>
+	public virtual void Update()
+	{
+		Touch[] touches = Input.touches;
+		for (int i = 0; i < touches.Length; i++)
+		{
+			Touch touch = touches[i];
+			if (touch.phase == TouchPhase.Stationary && pedal.HitTest(touch.position))
+			{
+				Color color = pedal.color;
+				color.a = 0.255f;
+				pedal.color = color;
+			}
+			else if (touch.phase == TouchPhase.Ended && pedal.HitTest(touch.position))
+			{
+				Color color2 = pedal.color;
+				color2.a = 0.64f;
+				pedal.color = color2;
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
