@@ -27,7 +27,7 @@ public class carpma1 : MonoBehaviour
 
 	private Level_unlocker Level_unlocker;
 
-	private CarControl2 torque;
+	private CarControldrift torque;
 
 	public carpma1()
 	{
@@ -37,7 +37,7 @@ public class carpma1 : MonoBehaviour
 	{
 		// Needs objects named "Finish_collider" and "GTR" in the scene.
 		Level_unlocker = (Level_unlocker)GameObject.Find("Finish_collider").GetComponent("Level_unlocker");
-		torque = (CarControl2)GameObject.Find("GTR").GetComponent("CarControl2");
+		torque = (CarControldrift)GameObject.Find("GTR").GetComponent("CarControldrift");
 	}
 
 	public virtual void OnCollisionEnter(Collision col)
