@@ -26,7 +26,7 @@ public class ControlTests
 		Update(wheel, Finger(1, 250, 450, TouchPhase.Began));
 		Update(wheel, Finger(1, 450, 250, TouchPhase.Moved));
 		Assert.Equal(90f / 500, wheel.EgimiAl(), 3);
-		Update(wheel, Finger(1, 450, 250, TouchPhase.Stationary), Finger(2, 50, 250, TouchPhase.Moved));
+		Update(wheel, Finger(1, 450, 250, TouchPhase.Stationary), Finger(2, 50, 50, TouchPhase.Moved));
 		Assert.Equal(90f / 500, wheel.EgimiAl(), 3);
 		wheel.maksimumDonusAcisi = 60;
 		Update(wheel, Finger(1, 400, 50, TouchPhase.Ended));
