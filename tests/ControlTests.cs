@@ -3,11 +3,7 @@ using Xunit;
 
 public class ControlTests
 {
-	public ControlTests()
-	{
-		Application.LoadLevel("test");
-		(Time.time, Time.timeScale, Screen.width, Screen.height) = (0, 1, 1920, 1080);
-	}
+	public ControlTests() => Application.LoadLevel("test");
 
 	static T Update<T>(T script, params Touch[] touches) where T : MonoBehaviour
 	{

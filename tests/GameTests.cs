@@ -6,7 +6,7 @@ public class GameTests
 	public GameTests()
 	{
 		Application.LoadLevel("test");
-		(Time.time, Time.timeScale, Time.deltaTime) = (0, 1, 0.02f);
+		(Time.time, Time.timeScale) = (0, 1);
 	}
 
 	static T On<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
