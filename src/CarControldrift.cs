@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Touch-driven car. Each touch sets pedal and gear state, steering, wheel torque and brakes, then
-/// tyre friction is tuned once per frame from rigidbody.drag.
+/// Touch-driven car. Touches set pedal and gear state; speed, steering, wheel torque and brakes are
+/// set once per frame, a finger on the brake pedal brakes, then tyre friction is tuned from rigidbody.drag.
 /// </summary>
 [System.Serializable]
 
@@ -33,6 +33,7 @@ public class CarControldrift : MonoBehaviour
     public bool vitesmi;
     private float EngineRPM;
     private float motorInput = 0;
+    private int gasFingerId;
     private DireksiyonAndroid direksiyonAndroid;
     private settings control;
     private Joystick joy;
@@ -53,8 +54,9 @@ public class CarControldrift : MonoBehaviour
        
             control = (settings)GameObject.Find("Setting").GetComponent("settings");
             // Static value selects the steering source: 1 uses DireksiyonAndroid, 2 or 4 use tilt,
-            // 3 uses the joystick. Any other value leaves steerAngle unchanged.
-            settings.control = 1;
+            // 3 uses the joystick; 1 when none was chosen. Any other value leaves steerAngle unchanged.
+            if (settings.control == 0)
+                settings.control = 1;
         // Each axis of COM's local position is multiplied by this object's scale. For example,
         // local z 0.5 at scale 2 gives 1.
         rigidbody.centerOfMass = new Vector3(COM.localPosition.x * transform.localScale.x, COM.localPosition.y * transform.localScale.y, COM.localPosition.z * transform.localScale.z);
@@ -75,13 +77,14 @@ public class CarControldrift : MonoBehaviour
             {
                 // Forward gives input 1. Reverse gives -2, which is twice the torque magnitude and
                 // also a negative input that releases the holding brake below.
+                gasFingerId = touch.fingerId;
                 if (vitesmi)
                     motorInputTouch = 1;
                 else
                     motorInputTouch = -2;
 
             }
-            else if (touch.phase == TouchPhase.Ended && GasButton.HitTest(touch.position))
+            else if ((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && touch.fingerId == gasFingerId)
             {
                 motorInputTouch = 0;
             }
@@ -94,6 +97,7 @@ public class CarControldrift : MonoBehaviour
                 else
                     vitesmi = true;
             }
+        }
      
             // Converts m/s to km/h: 10 m/s gives 36, which is compared with maxSpeed.
             Speed = rigidbody.velocity.magnitude * 3.6f;
@@ -171,9 +175,11 @@ public class CarControldrift : MonoBehaviour
 
 
             }
-            // Set after the holding brake, so a brake press wins for this touch: 400 rear, 200
+        foreach (Touch touch in Input.touches)
+        {
+            // Set after the holding brake, so a finger on the brake pedal wins: 400 rear, 200
             // front.
-            if (touch.phase == TouchPhase.Began && BrakeButton.HitTest(touch.position))
+            if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled && BrakeButton.HitTest(touch.position))
             {
                 Wheel_RL.brakeTorque = 400;
                 Wheel_RR.brakeTorque = 400;

@@ -30,6 +30,10 @@ public class DriveTests
 		AssertDrive(scene.control.EngineTorque / scene.control.GearRatio[scene.control.CurrentGear]);
 		scene.Frame(On(scene.gas, TouchPhase.Ended));
 		AssertDrive(0);
+		scene.Frame(On(scene.gas, TouchPhase.Began), new Touch { fingerId = 1, phase = TouchPhase.Ended });
+		AssertDrive(scene.control.EngineTorque / scene.control.GearRatio[scene.control.CurrentGear]);
+		scene.Frame(new Touch { phase = TouchPhase.Ended });
+		AssertDrive(0);
 	}
 
 	[Fact]
@@ -42,6 +46,8 @@ public class DriveTests
 		AssertDrive(-2 * 600 / 4.31f);
 		AssertBrakes(0, 0);
 		scene.Frame(On(scene.brake, TouchPhase.Began, 2));
+		AssertBrakes(200, 400);
+		scene.Frame(On(scene.brake, TouchPhase.Stationary, 2));
 		AssertBrakes(200, 400);
 		scene.Frame(On(scene.brake, TouchPhase.Ended, 2));
 		AssertBrakes(0, 0);
@@ -88,6 +94,9 @@ public class DriveTests
 		front.forwardFriction.stiffness = 0.1f;
 		scene.Frame(On(scene.gas, TouchPhase.Stationary));
 		Assert.Equal(0.07f, front.forwardFriction.stiffness, 4);
+		scene.body.velocity = new Vector3(0, 0, 1);
+		scene.Frame();
+		Assert.Equal(1.18f, rear.sidewaysFriction.asymptoteValue, 4);
 	}
 
 	[Theory]
@@ -98,6 +107,7 @@ public class DriveTests
 	public void SteeringFollowsTheSettingsControl(int control, float steer)
 	{
 		settings.control = control;
+		scene.SendTo(scene.car, "Start");
 		Input.acceleration = new Vector3(0.5f, 0, 0);
 		scene.Frame(new Touch { fingerId = 1, position = new Vector2(250, 450) });
 		Touch turn = control == 3 ? new Touch { position = new Vector2(400, 226) } : new Touch { fingerId = 1, position = new Vector2(450, 250), phase = TouchPhase.Moved };
