@@ -17,6 +17,8 @@ public class Skor : MonoBehaviour
 
 	private float currentFrictionValue1;
 
+	private float scoreRemainder;
+
 	public Skor()
 	{
 	}
@@ -36,14 +38,15 @@ public class Skor : MonoBehaviour
 		WheelHit outHit = default(WheelHit);
 		((WheelCollider)transform.GetComponent(typeof(WheelCollider))).GetGroundHit(out outHit);
 		currentFrictionValue1 = Mathf.Abs(outHit.sidewaysSlip);
-		// Only a sideways slip above 3 scores. The cast truncates, so a slip of 7.4 adds 7 × 0.13
-		// = 0.91, which is lost. The slip must round to 8 or more to gain 1 per frame.
+		// Only a sideways slip above 3 scores. A slip of 7.4 adds 7 × 0.13 = 0.91; the fraction that
+		// the cast drops is kept for the next frame.
 		if (!(currentFrictionValue1 <= 3f))
 		{
 			// The score does not grow while the game is paused, but it is still saved.
 			if (Time.timeScale != 0f)
 			{
-				skor = (int)((float)skor + Mathf.Round(currentFrictionValue1) * 0.13f);
+				scoreRemainder = scoreRemainder % 1f + Mathf.Round(currentFrictionValue1) * 0.13f;
+				skor = (int)((float)skor + scoreRemainder);
 			}
 			PlayerPrefs.SetInt("skor", skor);
 		}

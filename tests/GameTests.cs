@@ -25,10 +25,14 @@ public class GameTests
 		Assert.Equal(1, PlayerPrefs.GetInt("skor"));
 		wheel.groundHit.sidewaysSlip = 3;
 		score.Update();
+		wheel.groundHit.sidewaysSlip = 5;
+		score.Update();
+		score.Update();
+		Assert.Equal(2, Skor.skor);
 		Time.timeScale = 0;
 		wheel.groundHit.sidewaysSlip = 20;
 		score.Update();
-		Assert.Equal(1, Skor.skor);
+		Assert.Equal(2, Skor.skor);
 	}
 
 	[Fact]
