@@ -76,6 +76,7 @@ public class Joystick : MonoBehaviour
 			joystickRect = new Rect((float)solBoslukPixel, (float)(Screen.height - asagiBoslukPixel - joystickEbat), (float)joystickEbat, (float)joystickEbat);
 			joystickGorunumRect = joystickRect;
 			merkezNoktasi = new Vector2(joystickRect.x + (float)(joystickEbat / 2), joystickRect.y + (float)(joystickEbat / 2));
+			caserect = new Rect(merkezNoktasi.x - (float)joystickEbat, merkezNoktasi.y - (float)joystickEbat, (float)(joystickEbat * 2), (float)(joystickEbat * 2));
 		}
 		else
 		{
