@@ -69,7 +69,6 @@ public class CarControldrift : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        bool vit= true;
         foreach (Touch touch in Input.touches)
         {
 
@@ -91,11 +90,8 @@ public class CarControldrift : MonoBehaviour
 
             if (touch.phase == TouchPhase.Began && vites.HitTest(touch.position))
             {
-                // vit is always true, so each new tap on vites toggles vitesmi.
-                if (vitesmi == vit)
-                    vitesmi = false;
-                else
-                    vitesmi = true;
+                // Each new tap on vites toggles vitesmi.
+                vitesmi = !vitesmi;
             }
         }
      
@@ -285,16 +281,13 @@ public class CarControldrift : MonoBehaviour
         if (EngineRPM >= MaxEngineRPM)
         {
             AppropriateGear = CurrentGear;
+            for (var x = 0; x < GearRatio.Length; x++)
             {
-                var ratios = GearRatio;
-                for (var x = 0; x < ratios.Length; x++)
+                if (Wheel_RL.rpm * GearRatio[x] < MaxEngineRPM)
                 {
-                    if (Wheel_RL.rpm * GearRatio[x] < MaxEngineRPM)
-                    {
-                        AppropriateGear = x;
-                        break;
+                    AppropriateGear = x;
+                    break;
 
-                    }
                 }
             }
 
@@ -306,14 +299,12 @@ public class CarControldrift : MonoBehaviour
         if (EngineRPM <= MinEngineRPM)
         {
             AppropriateGear = CurrentGear;
+            for (var x = GearRatio.Length - 1; x >= 0; x--)
             {
-                var ratios = GearRatio; for (var x = ratios.Length - 1; x >= 0; x--)
+                if (Wheel_RL.rpm * GearRatio[x] > MinEngineRPM)
                 {
-                    if (Wheel_RL.rpm * GearRatio[x] > MinEngineRPM)
-                    {
-                        AppropriateGear = x;
-                        break;
-                    }
+                    AppropriateGear = x;
+                    break;
                 }
             }
 

@@ -12,7 +12,7 @@ public class Direksiyon : MonoBehaviour
     public Vector2 deltaPivot = Vector2.zero;
     public float direksiyonDuzelmeHizi = 200.0f;
     public Texture2D direksiyonTexture;
-    new private float direksiyonEgim = 0;
+    private float direksiyonEgim = 0;
     private bool direksiyonTutuluyor;
     private Rect direksiyonKonum;
     private Vector2 direksiyonMerkez;
@@ -41,8 +41,7 @@ public class Direksiyon : MonoBehaviour
         if (direksiyonTutuluyor)
         {
 
-            Vector2 touchPosition = new Vector2();
-            touchPosition = (Vector2)Input.mousePosition;
+            Vector2 touchPosition = Input.mousePosition;
 
             // Vector2.Angle is unsigned (0 to 180), so the pointer's side of the centre decides
             // the sign.
@@ -103,7 +102,7 @@ public class Direksiyon : MonoBehaviour
     {
         Matrix4x4 m = GUI.matrix;
         // The GUI matrix is restored after drawing so only the wheel is rotated.
-        GUIUtility.RotateAroundPivot(-direksiyonEgim, (Vector2)direksiyonKonum.center + deltaPivot);
+        GUIUtility.RotateAroundPivot(-direksiyonEgim, direksiyonKonum.center + deltaPivot);
         GUI.DrawTexture(direksiyonKonum, direksiyonTexture);
         GUI.matrix = m;
     }

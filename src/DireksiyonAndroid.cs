@@ -11,7 +11,7 @@ public class DireksiyonAndroid : MonoBehaviour
     public Vector2 deltaPivot = Vector2.zero;
     public float direksiyonDuzelmeHizi = 200.0f;
     public Texture2D direksiyonTexture;
-    new private float direksiyonEgim = 0;
+    private float direksiyonEgim = 0;
     private bool direksiyonTutuluyor;
     private Rect direksiyonKonum;
     private Vector2 direksiyonMerkez;
@@ -46,14 +46,14 @@ public class DireksiyonAndroid : MonoBehaviour
         {
             Vector2 touchPosition = new Vector2();
             // Only the finger that grabbed the wheel steers it, and Ended or Canceled releases it.
-            foreach (Touch ua in Input.touches)
+            foreach (Touch touch in Input.touches)
             {
-            if (ua.fingerId == parmakId)
+            if (touch.fingerId == parmakId)
             {
-                touchPosition = ua.position;
+                touchPosition = touch.position;
 
                 
-                if (ua.phase == TouchPhase.Ended || ua.phase == TouchPhase.Canceled)
+                if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                     direksiyonTutuluyor = false;
             }
 
@@ -84,17 +84,17 @@ public class DireksiyonAndroid : MonoBehaviour
           }
         else
         {
-            foreach (Touch ua in Input.touches)
+            foreach (Touch touch in Input.touches)
             {
                 // Any new touch inside the Rect, with y flipped to GUI space, grabs the wheel. If
                 // several touches begin in one frame, the last one wins.
-                if (ua.phase == TouchPhase.Began)
-                    if (direksiyonKonum.Contains(new Vector2(ua.position.x,Screen.height - ua.position.y)))
+                if (touch.phase == TouchPhase.Began)
+                    if (direksiyonKonum.Contains(new Vector2(touch.position.x,Screen.height - touch.position.y)))
                     {
                         direksiyonTutuluyor = true;
                         // The start angle is measured so the first held frame adds no jump.
-                        direksiyonEskiEgim = Vector2.Angle(Vector2.up, ua.position - direksiyonMerkez);
-                        parmakId = ua.fingerId;
+                        direksiyonEskiEgim = Vector2.Angle(Vector2.up, touch.position - direksiyonMerkez);
+                        parmakId = touch.fingerId;
                     }
                     
             }
@@ -117,7 +117,7 @@ public class DireksiyonAndroid : MonoBehaviour
     public virtual void OnGUI()
     {
         Matrix4x4 m = GUI.matrix;
-        GUIUtility.RotateAroundPivot(-direksiyonEgim, (Vector2)direksiyonKonum.center + deltaPivot);
+        GUIUtility.RotateAroundPivot(-direksiyonEgim, direksiyonKonum.center + deltaPivot);
         GUI.DrawTexture(direksiyonKonum, direksiyonTexture);
         GUI.matrix = m;
     }
