@@ -24,16 +24,16 @@ public class WheelAlignment : MonoBehaviour
 	public virtual void Update()
 	{
 		RaycastHit hitInfo = default(RaycastHit);
-		Vector3 vector = CorrespondingCollider.transform.TransformPoint(CorrespondingCollider.center);
+		Vector3 wheelCenter = CorrespondingCollider.transform.TransformPoint(CorrespondingCollider.center);
 		// The ray reaches suspension travel plus radius. On a hit the wheel sits one radius above
 		// the ground; on a miss it hangs at full suspension extension.
-		if (Physics.Raycast(vector, -CorrespondingCollider.transform.up, out hitInfo, CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius))
+		if (Physics.Raycast(wheelCenter, -CorrespondingCollider.transform.up, out hitInfo, CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius))
 		{
 			transform.position = hitInfo.point + CorrespondingCollider.transform.up * CorrespondingCollider.radius;
 		}
 		else
 		{
-			transform.position = vector - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
+			transform.position = wheelCenter - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
 		}
 		transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, 0f);
 		// rpm × 6 converts revolutions per minute to degrees per second (360 / 60). The rotation

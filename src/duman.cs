@@ -28,25 +28,24 @@ public class duman : MonoBehaviour
 	{
 		skidMarkPrefab.gameObject.active = false;
 		skidSmoke.transform.position = transform.position;
-		float num = skidSmoke.transform.position.y - smokeDepth;
 		Vector3 position = skidSmoke.transform.position;
-		position.y = num;
+		position.y -= smokeDepth;
 		skidSmoke.transform.position = position;
 	}
 
 	public virtual void Update()
 	{
 		RaycastHit hitInfo = default(RaycastHit);
-		Vector3 vector = CorrespondingCollider.transform.TransformPoint(CorrespondingCollider.center);
+		Vector3 wheelCenter = CorrespondingCollider.transform.TransformPoint(CorrespondingCollider.center);
 		// Same wheel placement as WheelAlignment: on the ground if the ray hits, at full
 		// suspension extension if not.
-		if (Physics.Raycast(vector, -CorrespondingCollider.transform.up, out hitInfo, CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius))
+		if (Physics.Raycast(wheelCenter, -CorrespondingCollider.transform.up, out hitInfo, CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius))
 		{
 			transform.position = hitInfo.point + CorrespondingCollider.transform.up * CorrespondingCollider.radius;
 		}
 		else
 		{
-			transform.position = vector - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
+			transform.position = wheelCenter - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
 		}
 		WheelHit outHit = default(WheelHit);
 		CorrespondingCollider.GetGroundHit(out outHit);

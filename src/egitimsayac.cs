@@ -41,17 +41,17 @@ public class egitimsayac : MonoBehaviour
 		{
 			Wait();
 		}
-		float num = 0f;
+		float remaining = 0f;
 		// Remaining time is clamped at 0, so the display never goes negative. Example: 125.7 s
 		// shows "02:05".
 		if (!(sure + startTime - Time.time <= 0f))
 		{
-			num = sure + startTime - Time.time;
+			remaining = sure + startTime - Time.time;
 		}
-		int num2 = (int)(num / 60f);
-		int num3 = (int)(num % 60f);
+		int minutes = (int)(remaining / 60f);
+		int seconds = (int)(remaining % 60f);
 		// Needs a UI.Text on the same object.
-		textTime = string.Format("{0:00}:{1:00}", num2, num3);
+		textTime = string.Format("{0:00}:{1:00}", minutes, seconds);
 		((UnityEngine.UI.Text)GetComponent(typeof(UnityEngine.UI.Text))).text = textTime;
 	}
 

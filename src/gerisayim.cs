@@ -52,14 +52,14 @@ public class gerisayim : MonoBehaviour
 		{
 			StartCoroutine(Wait());
 		}
-		float num = 0f;
+		float remaining = 0f;
 		if (!(sure + startTime - Time.time <= 0f))
 		{
-			num = sure + startTime - Time.time;
+			remaining = sure + startTime - Time.time;
 		}
-		int num2 = (int)(num / 60f);
-		int num3 = (int)(num % 60f);
-		textTime = string.Format("{0:00}:{1:00}", num2, num3);
+		int minutes = (int)(remaining / 60f);
+		int seconds = (int)(remaining % 60f);
+		textTime = string.Format("{0:00}:{1:00}", minutes, seconds);
 	}
 
 	public virtual void Main()

@@ -31,9 +31,9 @@ public class opaklik : MonoBehaviour
 			}
 			else if (touch.phase == TouchPhase.Ended && pedal.HitTest(touch.position))
 			{
-				Color color2 = pedal.color;
-				color2.a = 0.64f;
-				pedal.color = color2;
+				Color color = pedal.color;
+				color.a = 0.64f;
+				pedal.color = color;
 			}
 		}
 	}
