@@ -68,15 +68,15 @@ public class Joystick : MonoBehaviour
 			// Example: on a 1920 px wide screen, 15 percent gives a left margin of 288 px.
 			if (solBoslukPixel < 0 || asagiBoslukPixel < 0)
 			{
-				solBoslukPixel = (int)((float)Screen.width * solBoslukYuzde / 100f);
-				asagiBoslukPixel = (int)((float)Screen.height * asagiBoslukYuzde / 100f);
+				solBoslukPixel = (int)(Screen.width * solBoslukYuzde / 100f);
+				asagiBoslukPixel = (int)(Screen.height * asagiBoslukYuzde / 100f);
 			}
 			// GUI rects measure y from the top and touches measure y from the bottom, so the
 			// bottom margin is subtracted from Screen.height.
-			joystickRect = new Rect((float)solBoslukPixel, (float)(Screen.height - asagiBoslukPixel - joystickEbat), (float)joystickEbat, (float)joystickEbat);
+			joystickRect = new Rect(solBoslukPixel, Screen.height - asagiBoslukPixel - joystickEbat, joystickEbat, joystickEbat);
 			joystickGorunumRect = joystickRect;
-			merkezNoktasi = new Vector2(joystickRect.x + (float)(joystickEbat / 2), joystickRect.y + (float)(joystickEbat / 2));
-			caserect = new Rect(merkezNoktasi.x - (float)joystickEbat, merkezNoktasi.y - (float)joystickEbat, (float)(joystickEbat * 2), (float)(joystickEbat * 2));
+			merkezNoktasi = new Vector2(joystickRect.x + joystickEbat / 2, joystickRect.y + joystickEbat / 2);
+			caserect = new Rect(merkezNoktasi.x - joystickEbat, merkezNoktasi.y - joystickEbat, joystickEbat * 2, joystickEbat * 2);
 		}
 		else
 		{
@@ -87,11 +87,9 @@ public class Joystick : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = false;
-		Touch[] touches = Input.touches;
-		for (int i = 0; i < touches.Length; i++)
+		bool parmakBulundu = false;
+		foreach (Touch touch in Input.touches)
 		{
-			Touch touch = touches[i];
 			if (parmakId == -1)
 			{
 				if (touch.phase == TouchPhase.Began)
@@ -100,37 +98,37 @@ public class Joystick : MonoBehaviour
 					{
 						// In dynamic mode, only a touch that begins in the left half of the screen
 						// spawns the joystick.
-						if (JoystickOlusturulsunMu(new Vector2(touch.position.x, (float)Screen.height - touch.position.y)))
+						if (JoystickOlusturulsunMu(new Vector2(touch.position.x, Screen.height - touch.position.y)))
 						{
 							parmakId = touch.fingerId;
-							flag = true;
+							parmakBulundu = true;
 							// The case rect is twice the joystick size and centered on the touch.
-							caserect = new Rect(touch.position.x - (float)joystickEbat, (float)Screen.height - touch.position.y - (float)joystickEbat, (float)(joystickEbat * 2), (float)(joystickEbat * 2));
-							joystickRect = new Rect(touch.position.x - (float)joystickEbat / 2f, (float)Screen.height - touch.position.y - (float)joystickEbat / 2f, (float)joystickEbat, (float)joystickEbat);
+							caserect = new Rect(touch.position.x - joystickEbat, Screen.height - touch.position.y - joystickEbat, joystickEbat * 2, joystickEbat * 2);
+							joystickRect = new Rect(touch.position.x - joystickEbat / 2f, Screen.height - touch.position.y - joystickEbat / 2f, joystickEbat, joystickEbat);
 							joystickGorunumRect = joystickRect;
-							merkezNoktasi = new Vector2(touch.position.x, joystickRect.y + (float)(joystickEbat / 2));
+							merkezNoktasi = new Vector2(touch.position.x, joystickRect.y + joystickEbat / 2);
 						}
 					}
-					else if (joystickRect.Contains(new Vector2(touch.position.x, (float)Screen.height - touch.position.y)))
+					else if (joystickRect.Contains(new Vector2(touch.position.x, Screen.height - touch.position.y)))
 					{
 						parmakId = touch.fingerId;
 						JoystickKimildat(touch.position);
-						flag = true;
+						parmakBulundu = true;
 					}
 				}
 			}
 			else if (parmakId == touch.fingerId)
 			{
-				flag = true;
+				parmakBulundu = true;
 				if (touch.phase == TouchPhase.Moved)
 				{
 					JoystickKimildat(touch.position);
 				}
 			}
 		}
-		// If the captured finger is missing from this frame's touches, flag stays false, so the
-		// output and knob reset.
-		if (!flag)
+		// If the captured finger is missing from this frame's touches, parmakBulundu stays false, so
+		// the output and knob reset.
+		if (!parmakBulundu)
 		{
 			parmakId = -1;
 			sonuc = Vector2.zero;
@@ -168,7 +166,7 @@ public class Joystick : MonoBehaviour
 		}
 		else
 		{
-			pozisyon.y = (float)Screen.height - pozisyon.y;
+			pozisyon.y = Screen.height - pozisyon.y;
 		}
 		if (hareketEkseni == HareketModu.SadeceY)
 		{
@@ -176,21 +174,21 @@ public class Joystick : MonoBehaviour
 		}
 		// Example: with a radius of 128 and a finger 256 px right of center, the knob stops at 128
 		// and sonuc.x is 1.
-		if (Vector2.Distance(pozisyon, merkezNoktasi) > (float)hareketAlaniYaricap)
+		if (Vector2.Distance(pozisyon, merkezNoktasi) > hareketAlaniYaricap)
 		{
-			Vector2 vector = (pozisyon - merkezNoktasi).normalized;
-			pozisyon = merkezNoktasi + vector * (float)hareketAlaniYaricap;
+			Vector2 yon = (pozisyon - merkezNoktasi).normalized;
+			pozisyon = merkezNoktasi + yon * hareketAlaniYaricap;
 		}
-		joystickGorunumRect.x = pozisyon.x - (float)(joystickEbat / 2);
-		joystickGorunumRect.y = pozisyon.y - (float)(joystickEbat / 2);
+		joystickGorunumRect.x = pozisyon.x - joystickEbat / 2;
+		joystickGorunumRect.y = pozisyon.y - joystickEbat / 2;
 		// The y term is negated so that dragging upward gives a positive value.
-		sonuc = new Vector2((pozisyon.x - merkezNoktasi.x) / (float)hareketAlaniYaricap, (0f - (pozisyon.y - merkezNoktasi.y)) / (float)hareketAlaniYaricap);
+		sonuc = new Vector2((pozisyon.x - merkezNoktasi.x) / hareketAlaniYaricap, (0f - (pozisyon.y - merkezNoktasi.y)) / hareketAlaniYaricap);
 		Debug.Log(sonuc);
 	}
 
 	public virtual bool JoystickOlusturulsunMu(Vector2 pozisyon)
 	{
-		return pozisyon.x < (float)(Screen.width / 2);
+		return pozisyon.x < Screen.width / 2;
 	}
 
 	/// <summary>
