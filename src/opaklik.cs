@@ -19,10 +19,8 @@ public class opaklik : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		Touch[] touches = Input.touches;
-		for (int i = 0; i < touches.Length; i++)
+		foreach (Touch touch in Input.touches)
 		{
-			Touch touch = touches[i];
 			if (touch.phase == TouchPhase.Stationary && pedal.HitTest(touch.position))
 			{
 				Color color = pedal.color;

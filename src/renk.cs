@@ -31,10 +31,8 @@ public class renk : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Touch[] touches = Input.touches;
-		for (int i = 0; i < touches.Length; i++)
+		foreach (Touch touch in Input.touches)
 		{
-			Touch touch = touches[i];
 			// Shows the pressed texture only while a touch rests on the button. Any touch ending
 			// anywhere on screen restores the unpressed texture, even another finger's.
 			if (touch.phase == TouchPhase.Stationary && GasButton.HitTest(touch.position))

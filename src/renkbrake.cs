@@ -30,10 +30,8 @@ public class renkbrake : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Touch[] touches = Input.touches;
-		for (int i = 0; i < touches.Length; i++)
+		foreach (Touch touch in Input.touches)
 		{
-			Touch touch = touches[i];
 			// Shows the pressed texture only while a touch rests on the button. Any touch ending
 			// anywhere restores the unpressed texture.
 			if (touch.phase == TouchPhase.Stationary && BrakeButton.HitTest(touch.position))

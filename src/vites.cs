@@ -29,10 +29,8 @@ public class vites : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Touch[] touches = Input.touches;
-		for (int i = 0; i < touches.Length; i++)
+		foreach (Touch touch in Input.touches)
 		{
-			Touch touch = touches[i];
 			// The shown texture is the gear state. Only Began touches count, so a held finger
 			// toggles once.
 			if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
