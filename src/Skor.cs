@@ -15,7 +15,7 @@ public class Skor : MonoBehaviour
 
 	public GUIText skor2;
 
-	private float currentFrictionValue1;
+	private float sidewaysSlip;
 
 	private float scoreRemainder;
 
@@ -37,16 +37,16 @@ public class Skor : MonoBehaviour
 	{
 		WheelHit outHit = default(WheelHit);
 		((WheelCollider)transform.GetComponent(typeof(WheelCollider))).GetGroundHit(out outHit);
-		currentFrictionValue1 = Mathf.Abs(outHit.sidewaysSlip);
+		sidewaysSlip = Mathf.Abs(outHit.sidewaysSlip);
 		// Only a sideways slip above 3 scores. A slip of 7.4 adds 7 × 0.13 = 0.91; the fraction that
 		// the cast drops is kept for the next frame.
-		if (!(currentFrictionValue1 <= 3f))
+		if (!(sidewaysSlip <= 3f))
 		{
 			// The score does not grow while the game is paused, but it is still saved.
 			if (Time.timeScale != 0f)
 			{
-				scoreRemainder = scoreRemainder % 1f + Mathf.Round(currentFrictionValue1) * 0.13f;
-				skor = (int)((float)skor + scoreRemainder);
+				scoreRemainder = scoreRemainder % 1f + Mathf.Round(sidewaysSlip) * 0.13f;
+				skor = (int)(skor + scoreRemainder);
 			}
 			PlayerPrefs.SetInt("skor", skor);
 		}

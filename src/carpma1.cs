@@ -25,9 +25,9 @@ public class carpma1 : MonoBehaviour
 
 	public GameObject crashgui;
 
-	private Level_unlocker Level_unlocker;
+	private Level_unlocker levelUnlocker;
 
-	private CarControldrift torque;
+	private CarControldrift carControl;
 
 	public carpma1()
 	{
@@ -36,8 +36,8 @@ public class carpma1 : MonoBehaviour
 	public virtual void Start()
 	{
 		// Needs objects named "Finish_collider" and "GTR" in the scene.
-		Level_unlocker = (Level_unlocker)GameObject.Find("Finish_collider").GetComponent("Level_unlocker");
-		torque = (CarControldrift)GameObject.Find("GTR").GetComponent("CarControldrift");
+		levelUnlocker = (Level_unlocker)GameObject.Find("Finish_collider").GetComponent("Level_unlocker");
+		carControl = (CarControldrift)GameObject.Find("GTR").GetComponent("CarControldrift");
 	}
 
 	public virtual void OnCollisionEnter(Collision col)
@@ -56,14 +56,14 @@ public class carpma1 : MonoBehaviour
 			{
 				((Animator)array[i].GetComponent(typeof(Animator))).enabled = false;
 			}
-			Level_unlocker.enabled = false;
+			levelUnlocker.enabled = false;
 			crash.Play();
 			failed.active = true;
 			menu.active = true;
 			restart.active = true;
 			altlik.active = true;
 			crashgui.active = true;
-			torque.EngineTorque = 0;
+			carControl.EngineTorque = 0;
 			karartma.active = true;
 		}
 	}
